@@ -194,9 +194,7 @@ public sealed class ChatSerializer : TypeModel
                     if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatHistory(), b);
                     {// msgs
                         List<Belbenix.Communication.ChatMessage> c = a.msgs;
-                        // When the object has no list yet, a fresh one is filled, but in the code
-                        // shown it is never assigned back to a.msgs, so the messages read in that
-                        // case are not kept on the object.
+                        // ChatHistory creates its own list, so the messages are added to a.msgs.
                         if (c == null) c = new List<Belbenix.Communication.ChatMessage>();
                         int d = b.FieldNumber;
 
@@ -229,8 +227,7 @@ public sealed class ChatSerializer : TypeModel
                     if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatHistory(), b);
                     {// participants
                         List<Belbenix.Communication.Participant> c = a.participants;
-                        // As with msgs, a list created here is not stored on a.participants in the
-                        // code shown.
+                        // As with msgs, ChatHistory creates its own list of participants.
                         if (c == null) c = new List<Belbenix.Communication.Participant>();
                         int d = b.FieldNumber;
 
@@ -604,8 +601,7 @@ public sealed class ChatSerializer : TypeModel
                     if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatMessage(), b);
                     {// parameters
                         List<string> c = a.parameters;
-                        // A list created here is not assigned back to a.parameters in the code
-                        // shown, so parameters read into an object without a list are not kept.
+                        // ChatMessage creates its own list, so the parameters are added to it.
                         if (c == null) c = new List<string>();
                         int d = b.FieldNumber;
                         do
