@@ -76,7 +76,7 @@ namespace Belbenix.Communication.Tests
             });
             Assert.True(r.serverTimeSpecified);
             Assert.Equal(-5L, r.serverTime);
-            Assert.Equal("room", r.history.roomId);
+            Assert.Equal(("room", true), (r.history.roomId, r.history.roomIdSpecified));
             Assert.Equal(2, r.history.msgs.Count);
             AssertMessage("first", r.history.msgs[0]);
             AssertMessage("second", r.history.msgs[1]);
