@@ -27,21 +27,18 @@ public sealed class ChatSerializer : TypeModel
         }
         if (a.platformIdSpecified)
         {
-            int c = a.platformId;
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
-            ProtoWriter.WriteInt32(c, b);
+            ProtoWriter.WriteInt32(a.platformId, b);
         }
         if (a.languageIdSpecified)
         {
-            int c = a.languageId;
             ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
-            ProtoWriter.WriteInt32(c, b);
+            ProtoWriter.WriteInt32(a.languageId, b);
         }
         if (a.applicationVersionSpecified)
         {
-            int c = a.applicationVersion;
             ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
-            ProtoWriter.WriteInt32(c, b);
+            ProtoWriter.WriteInt32(a.applicationVersion, b);
         }
         if (a.deviceTokenSpecified)
         {
@@ -88,24 +85,21 @@ public sealed class ChatSerializer : TypeModel
                 case 2:
                     if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatClientInfo(), b);
                     {
-                        int c = b.ReadInt32();
-                        a.platformId = c;
+                        a.platformId = b.ReadInt32();
                         a.platformIdSpecified = true;
                     }
                     continue;
                 case 3:
                     if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatClientInfo(), b);
                     {
-                        int c = b.ReadInt32();
-                        a.languageId = c;
+                        a.languageId = b.ReadInt32();
                         a.languageIdSpecified = true;
                     }
                     continue;
                 case 4:
                     if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatClientInfo(), b);
                     {
-                        int c = b.ReadInt32();
-                        a.applicationVersion = c;
+                        a.applicationVersion = b.ReadInt32();
                         a.applicationVersionSpecified = true;
                     }
                     continue;
@@ -196,8 +190,6 @@ public sealed class ChatSerializer : TypeModel
                         List<Belbenix.Communication.ChatMessage> c = a.msgs;
                         // ChatHistory creates its own list, so the messages are added to a.msgs.
                         if (c == null) c = new List<Belbenix.Communication.ChatMessage>();
-                        int d = b.FieldNumber;
-
                         // Consecutive entries with the same field number are read in one pass;
                         // TryReadFieldHeader consumes the next header only when it matches,
                         // otherwise the outer loop handles it.
@@ -206,10 +198,12 @@ public sealed class ChatSerializer : TypeModel
                             // Each element is read into a new ChatMessage (null target), so
                             // elements are never merged into existing list entries; repeated data
                             // appends to the list.
-                            List<Belbenix.Communication.ChatMessage> f = c; SubItemToken u = ProtoReader.StartSubItem(b); Belbenix.Communication.ChatMessage g = ChatSerializer.Read((Belbenix.Communication.ChatMessage)null, b); ProtoReader.EndSubItem(u, b);
-                            f.Add(g);
+                            SubItemToken u = ProtoReader.StartSubItem(b);
+                            Belbenix.Communication.ChatMessage g = ChatSerializer.Read((Belbenix.Communication.ChatMessage)null, b);
+                            ProtoReader.EndSubItem(u, b);
+                            c.Add(g);
                         }
-                        while (b.TryReadFieldHeader(d));
+                        while (b.TryReadFieldHeader(i));
                         continue;
                     }
                 case 2:
@@ -229,14 +223,14 @@ public sealed class ChatSerializer : TypeModel
                         List<Belbenix.Communication.Participant> c = a.participants;
                         // As with msgs, ChatHistory creates its own list of participants.
                         if (c == null) c = new List<Belbenix.Communication.Participant>();
-                        int d = b.FieldNumber;
-
                         do
                         {
-                            List<Belbenix.Communication.Participant> f = c; SubItemToken u = ProtoReader.StartSubItem(b); Belbenix.Communication.Participant g = ChatSerializer.Read((Belbenix.Communication.Participant)null, b); ProtoReader.EndSubItem(u, b);
-                            f.Add(g);
+                            SubItemToken u = ProtoReader.StartSubItem(b);
+                            Belbenix.Communication.Participant g = ChatSerializer.Read((Belbenix.Communication.Participant)null, b);
+                            ProtoReader.EndSubItem(u, b);
+                            c.Add(g);
                         }
-                        while (b.TryReadFieldHeader(d));
+                        while (b.TryReadFieldHeader(i));
                         continue;
                     }
             }
@@ -365,10 +359,13 @@ public sealed class ChatSerializer : TypeModel
                         // The existing clientInfo is passed in, so a second occurrence of field 4
                         // merges into the same object instead of replacing it, as protobuf merge
                         // rules expect for embedded messages.
-                        Belbenix.Communication.ChatClientInfo c = a.clientInfo; SubItemToken u = ProtoReader.StartSubItem(b); Belbenix.Communication.ChatClientInfo v = ChatSerializer.Read(c, b); ProtoReader.EndSubItem(u, b);
+                        Belbenix.Communication.ChatClientInfo c = a.clientInfo;
+                        SubItemToken u = ProtoReader.StartSubItem(b);
+                        c = ChatSerializer.Read(c, b);
+                        ProtoReader.EndSubItem(u, b);
                         // The nested Read always returns an object, so this assignment only
                         // matters when clientInfo was null before.
-                        if ((c = v) != null)
+                        if (c != null)
                         {
                             a.clientInfo = c;
                         }
@@ -440,9 +437,8 @@ public sealed class ChatSerializer : TypeModel
         // wire.
         if (a.serverTimeSpecified)
         {
-            long c = a.serverTime;
             ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
-            ProtoWriter.WriteInt64(c, b);
+            ProtoWriter.WriteInt64(a.serverTime, b);
         }
         ProtoWriter.AppendExtensionData(a, b);
     }
@@ -459,8 +455,11 @@ public sealed class ChatSerializer : TypeModel
                     {// history
                         // History and settings merge into any objects already present, so reading
                         // into an existing response combines rather than replaces them.
-                        Belbenix.Communication.ChatHistory c = a.history; SubItemToken u = ProtoReader.StartSubItem(b); Belbenix.Communication.ChatHistory v = ChatSerializer.Read(c, b); ProtoReader.EndSubItem(u, b);
-                        if ((c = v) != null)
+                        Belbenix.Communication.ChatHistory c = a.history;
+                        SubItemToken u = ProtoReader.StartSubItem(b);
+                        c = ChatSerializer.Read(c, b);
+                        ProtoReader.EndSubItem(u, b);
+                        if (c != null)
                         {
                             a.history = c;
                         }
@@ -469,8 +468,11 @@ public sealed class ChatSerializer : TypeModel
                 case 2:
                     if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatLoginResponse(), b);
                     {// settings
-                        Belbenix.Communication.ChatSettings c = a.settings; SubItemToken u = ProtoReader.StartSubItem(b); Belbenix.Communication.ChatSettings v = ChatSerializer.Read(c, b); ProtoReader.EndSubItem(u, b);
-                        if ((c = v) != null)
+                        Belbenix.Communication.ChatSettings c = a.settings;
+                        SubItemToken u = ProtoReader.StartSubItem(b);
+                        c = ChatSerializer.Read(c, b);
+                        ProtoReader.EndSubItem(u, b);
+                        if (c != null)
                         {
                             a.settings = c;
                         }
@@ -479,8 +481,7 @@ public sealed class ChatSerializer : TypeModel
                 case 3:
                     if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatLoginResponse(), b);
                     {
-                        long c = b.ReadInt64();
-                        a.serverTime = c;
+                        a.serverTime = b.ReadInt64();
                         a.serverTimeSpecified = true;
                     }
                     continue;
@@ -523,15 +524,13 @@ public sealed class ChatSerializer : TypeModel
             // time is unsigned here while serverTime in ChatLoginResponse is signed; both use the
             // varint wire type, so the same bits decode to the same value only for values below
             // 2^63.
-            ulong c = a.time;
             ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
-            ProtoWriter.WriteUInt64(c, b);
+            ProtoWriter.WriteUInt64(a.time, b);
         }
         if (a.typeSpecified)
         {
-            int c = a.type;
             ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
-            ProtoWriter.WriteInt32(c, b);
+            ProtoWriter.WriteInt32(a.type, b);
         }
         {// parameters
             // Each parameter is its own field 5 entry, in list order; an empty list writes
@@ -584,16 +583,14 @@ public sealed class ChatSerializer : TypeModel
                 case 3:
                     if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatMessage(), b);
                     {
-                        ulong c = b.ReadUInt64();
-                        a.time = c;
+                        a.time = b.ReadUInt64();
                         a.timeSpecified = true;
                     }
                     continue;
                 case 4:
                     if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatMessage(), b);
                     {
-                        int c = b.ReadInt32();
-                        a.type = c;
+                        a.type = b.ReadInt32();
                         a.typeSpecified = true;
                     }
                     continue;
@@ -603,14 +600,13 @@ public sealed class ChatSerializer : TypeModel
                         List<string> c = a.parameters;
                         // ChatMessage creates its own list, so the parameters are added to it.
                         if (c == null) c = new List<string>();
-                        int d = b.FieldNumber;
                         do
                         {
                             // Strings are added as read, so duplicates and empty strings are
                             // preserved in order.
                             c.Add(b.ReadString());
                         }
-                        while (b.TryReadFieldHeader(d));
+                        while (b.TryReadFieldHeader(i));
                         continue;
                     }
             }
@@ -633,29 +629,25 @@ public sealed class ChatSerializer : TypeModel
         // and must choose its own default.
         if (a.maxProtoSizeKBsSpecified)
         {
-            int c = a.maxProtoSizeKBs;
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-            ProtoWriter.WriteInt32(c, b);
+            ProtoWriter.WriteInt32(a.maxProtoSizeKBs, b);
         }
         if (a.maxMsgLengthCharsSpecified)
         {
-            int c = a.maxMsgLengthChars;
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
-            ProtoWriter.WriteInt32(c, b);
+            ProtoWriter.WriteInt32(a.maxMsgLengthChars, b);
         }
         if (a.maxParamsSpecified)
         {
-            int c = a.maxParams;
             ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
-            ProtoWriter.WriteInt32(c, b);
+            ProtoWriter.WriteInt32(a.maxParams, b);
         }
         if (a.reconnectIntervalMillisSpecified)
         {
             // reconnectIntervalMillis is 64-bit, so intervals beyond int range are kept;
             // maxProtoSizeKBs, maxMsgLengthChars and maxParams are 32-bit.
-            long c = a.reconnectIntervalMillis;
             ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
-            ProtoWriter.WriteInt64(c, b);
+            ProtoWriter.WriteInt64(a.reconnectIntervalMillis, b);
         }
         ProtoWriter.AppendExtensionData(a, b);
     }
@@ -670,32 +662,28 @@ public sealed class ChatSerializer : TypeModel
                 case 1:
                     if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatSettings(), b);
                     {
-                        int c = b.ReadInt32();
-                        a.maxProtoSizeKBs = c;
+                        a.maxProtoSizeKBs = b.ReadInt32();
                         a.maxProtoSizeKBsSpecified = true;
                     }
                     continue;
                 case 2:
                     if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatSettings(), b);
                     {
-                        int c = b.ReadInt32();
-                        a.maxMsgLengthChars = c;
+                        a.maxMsgLengthChars = b.ReadInt32();
                         a.maxMsgLengthCharsSpecified = true;
                     }
                     continue;
                 case 3:
                     if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatSettings(), b);
                     {
-                        int c = b.ReadInt32();
-                        a.maxParams = c;
+                        a.maxParams = b.ReadInt32();
                         a.maxParamsSpecified = true;
                     }
                     continue;
                 case 4:
                     if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatSettings(), b);
                     {
-                        long c = b.ReadInt64();
-                        a.reconnectIntervalMillis = c;
+                        a.reconnectIntervalMillis = b.ReadInt64();
                         a.reconnectIntervalMillisSpecified = true;
                     }
                     continue;
@@ -752,8 +740,11 @@ public sealed class ChatSerializer : TypeModel
                     {// msg
                         // Reading merges into any existing msg, so a repeated field 1 combines
                         // into one message instead of keeping the last.
-                        Belbenix.Communication.ChatMessage c = a.msg; SubItemToken u = ProtoReader.StartSubItem(b); Belbenix.Communication.ChatMessage v = ChatSerializer.Read(c, b); ProtoReader.EndSubItem(u, b);
-                        if ((c = v) != null)
+                        Belbenix.Communication.ChatMessage c = a.msg;
+                        SubItemToken u = ProtoReader.StartSubItem(b);
+                        c = ChatSerializer.Read(c, b);
+                        ProtoReader.EndSubItem(u, b);
+                        if (c != null)
                         {
                             a.msg = c;
                         }
@@ -976,9 +967,8 @@ public sealed class ChatSerializer : TypeModel
         if (a.originGwIdSpecified)
         {
             // originGwId is written as a plain int32 varint, so a negative id takes ten bytes.
-            int c = a.originGwId;
             ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
-            ProtoWriter.WriteInt32(c, b);
+            ProtoWriter.WriteInt32(a.originGwId, b);
         }
         ProtoWriter.AppendExtensionData(a, b);
     }
@@ -993,8 +983,11 @@ public sealed class ChatSerializer : TypeModel
                 case 1:
                     if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.SendMessageRequest(), b);
                     {// msg
-                        Belbenix.Communication.ChatMessage c = a.msg; SubItemToken u = ProtoReader.StartSubItem(b); Belbenix.Communication.ChatMessage v = ChatSerializer.Read(c, b); ProtoReader.EndSubItem(u, b);
-                        if ((c = v) != null)
+                        Belbenix.Communication.ChatMessage c = a.msg;
+                        SubItemToken u = ProtoReader.StartSubItem(b);
+                        c = ChatSerializer.Read(c, b);
+                        ProtoReader.EndSubItem(u, b);
+                        if (c != null)
                         {
                             a.msg = c;
                         }
@@ -1015,8 +1008,7 @@ public sealed class ChatSerializer : TypeModel
                 case 3:
                     if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.SendMessageRequest(), b);
                     {
-                        int c = b.ReadInt32();
-                        a.originGwId = c;
+                        a.originGwId = b.ReadInt32();
                         a.originGwIdSpecified = true;
                     }
                     continue;
@@ -1071,8 +1063,11 @@ public sealed class ChatSerializer : TypeModel
                     {// user
                         // The user entry merges into an existing Participant, so a status sent
                         // alone updates only the status of that object.
-                        Belbenix.Communication.Participant c = a.user; SubItemToken u = ProtoReader.StartSubItem(b); Belbenix.Communication.Participant v = ChatSerializer.Read(c, b); ProtoReader.EndSubItem(u, b);
-                        if ((c = v) != null)
+                        Belbenix.Communication.Participant c = a.user;
+                        SubItemToken u = ProtoReader.StartSubItem(b);
+                        c = ChatSerializer.Read(c, b);
+                        ProtoReader.EndSubItem(u, b);
+                        if (c != null)
                         {
                             a.user = c;
                         }
