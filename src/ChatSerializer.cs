@@ -8,50 +8,50 @@ public sealed class ChatSerializer : TypeModel
 {
     #region Belbenix.Communication.ChatClientInfo
 
-    private static void Write(Belbenix.Communication.ChatClientInfo a, ProtoWriter b)
+    private static void Write(Belbenix.Communication.ChatClientInfo message, ProtoWriter writer)
     {
         // Only the exact type is accepted; a subclass would throw here, because this writer knows
         // only the fields of ChatClientInfo and would drop any others.
-        if (a.GetType() != typeof(Belbenix.Communication.ChatClientInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(Belbenix.Communication.ChatClientInfo), a.GetType());
+        if (message.GetType() != typeof(Belbenix.Communication.ChatClientInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(Belbenix.Communication.ChatClientInfo), message.GetType());
         // Each optional field is written only when its Specified flag is set, so a field left at
         // its default is absent on the wire and the reader leaves its Specified flag false. A
         // Specified string that is null is also skipped.
-        if (a.deviceIdSpecified)
+        if (message.deviceIdSpecified)
         {
-            string c = a.deviceId;
-            if (c != null)
+            string value = message.deviceId;
+            if (value != null)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-                ProtoWriter.WriteString(c, b);
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                ProtoWriter.WriteString(value, writer);
             }
         }
-        if (a.platformIdSpecified)
+        if (message.platformIdSpecified)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
-            ProtoWriter.WriteInt32(a.platformId, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(message.platformId, writer);
         }
-        if (a.languageIdSpecified)
+        if (message.languageIdSpecified)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
-            ProtoWriter.WriteInt32(a.languageId, b);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(message.languageId, writer);
         }
-        if (a.applicationVersionSpecified)
+        if (message.applicationVersionSpecified)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
-            ProtoWriter.WriteInt32(a.applicationVersion, b);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(message.applicationVersion, writer);
         }
-        if (a.deviceTokenSpecified)
+        if (message.deviceTokenSpecified)
         {
-            string c = a.deviceToken;
-            if (c != null)
+            string value = message.deviceToken;
+            if (value != null)
             {
-                ProtoWriter.WriteFieldHeader(5, WireType.String, b);
-                ProtoWriter.WriteString(c, b);
+                ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
+                ProtoWriter.WriteString(value, writer);
             }
         }
         // Unknown fields kept from an earlier read are written back after the known ones, so a
         // message passed through this code keeps fields it does not understand.
-        ProtoWriter.AppendExtensionData(a, b);
+        ProtoWriter.AppendExtensionData(message, writer);
     }
 
     /// <summary>
@@ -59,71 +59,71 @@ public sealed class ChatSerializer : TypeModel
     /// lazily on the first field, so an empty message still returns a new instance from the final
     /// check, never null.
     /// </summary>
-    private static Belbenix.Communication.ChatClientInfo Read(Belbenix.Communication.ChatClientInfo a, ProtoReader b)
+    private static Belbenix.Communication.ChatClientInfo Read(Belbenix.Communication.ChatClientInfo message, ProtoReader reader)
     {
-        int i;
-        while ((i = b.ReadFieldHeader()) > 0)
+        int fieldNumber;
+        while ((fieldNumber = reader.ReadFieldHeader()) > 0)
         {
-            switch (i)
+            switch (fieldNumber)
             {
                 case 1:
                     // NoteObject registers the new instance with the reader before its fields are
                     // filled; every case repeats this because any field may arrive first.
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatClientInfo(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatClientInfo(), reader);
                     {
-                        string c;
+                        string value;
                         // A null string leaves the previous value in place, but the field still
                         // counts as present.
-                        if ((c = b.ReadString()) != null)
+                        if ((value = reader.ReadString()) != null)
                         {
-                            a.deviceId = c;
+                            message.deviceId = value;
                         }
-                        a.deviceIdSpecified = true;
+                        message.deviceIdSpecified = true;
                     }
 
                     continue;
                 case 2:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatClientInfo(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatClientInfo(), reader);
                     {
-                        a.platformId = b.ReadInt32();
-                        a.platformIdSpecified = true;
+                        message.platformId = reader.ReadInt32();
+                        message.platformIdSpecified = true;
                     }
                     continue;
                 case 3:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatClientInfo(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatClientInfo(), reader);
                     {
-                        a.languageId = b.ReadInt32();
-                        a.languageIdSpecified = true;
+                        message.languageId = reader.ReadInt32();
+                        message.languageIdSpecified = true;
                     }
                     continue;
                 case 4:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatClientInfo(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatClientInfo(), reader);
                     {
-                        a.applicationVersion = b.ReadInt32();
-                        a.applicationVersionSpecified = true;
+                        message.applicationVersion = reader.ReadInt32();
+                        message.applicationVersionSpecified = true;
                     }
                     continue;
                 case 5:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatClientInfo(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatClientInfo(), reader);
                     {
-                        string c;
-                        if ((c = b.ReadString()) != null)
+                        string value;
+                        if ((value = reader.ReadString()) != null)
                         {
-                            a.deviceToken = c;
+                            message.deviceToken = value;
                         }
-                        a.deviceTokenSpecified = true;
+                        message.deviceTokenSpecified = true;
                     }
 
                     continue;
             }
             // Fields with numbers not handled above are kept as extension data instead of being
             // discarded, so they can be written back later by AppendExtensionData.
-            if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatClientInfo(), b);
-            b.AppendExtensionData(a);
+            if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatClientInfo(), reader);
+            reader.AppendExtensionData(message);
         }
 
-        if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatClientInfo(), b);
-        return a;
+        if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatClientInfo(), reader);
+        return message;
     }
 
     #endregion Belbenix.Communication.ChatClientInfo
@@ -134,62 +134,62 @@ public sealed class ChatSerializer : TypeModel
     /// Writes each list element as its own length-prefixed field 1 or 3 entry rather than one
     /// packed block; an empty or null list writes nothing, so the reader cannot tell the two apart.
     /// </summary>
-    private static void Write(Belbenix.Communication.ChatHistory a, ProtoWriter b)
+    private static void Write(Belbenix.Communication.ChatHistory message, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(Belbenix.Communication.ChatHistory)) TypeModel.ThrowUnexpectedSubtype(typeof(Belbenix.Communication.ChatHistory), a.GetType());
+        if (message.GetType() != typeof(Belbenix.Communication.ChatHistory)) TypeModel.ThrowUnexpectedSubtype(typeof(Belbenix.Communication.ChatHistory), message.GetType());
         {// msgs
-            List<Belbenix.Communication.ChatMessage> c = a.msgs;
-            if (c != null)
+            List<Belbenix.Communication.ChatMessage> list = message.msgs;
+            if (list != null)
             {
-                foreach (Belbenix.Communication.ChatMessage e in c)
+                foreach (Belbenix.Communication.ChatMessage item in list)
                 {
-                    ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-                    SubItemToken u = ProtoWriter.StartSubItem(e, b);
-                    ChatSerializer.Write(e, b);
-                    ProtoWriter.EndSubItem(u, b);
+                    ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                    SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                    ChatSerializer.Write(item, writer);
+                    ProtoWriter.EndSubItem(token, writer);
                 }
             }
         }
 
-        if (a.roomIdSpecified)
+        if (message.roomIdSpecified)
         {
-            string c = a.roomId;
-            if (c != null)
+            string value = message.roomId;
+            if (value != null)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.String, b);
-                ProtoWriter.WriteString(c, b);
+                ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                ProtoWriter.WriteString(value, writer);
             }
         }
         {// participants
-            List<Belbenix.Communication.Participant> c = a.participants;
-            if (c != null)
+            List<Belbenix.Communication.Participant> list = message.participants;
+            if (list != null)
             {
-                foreach (Belbenix.Communication.Participant e in c)
+                foreach (Belbenix.Communication.Participant item in list)
                 {
-                    ProtoWriter.WriteFieldHeader(3, WireType.String, b);
-                    SubItemToken u = ProtoWriter.StartSubItem(e, b);
-                    ChatSerializer.Write(e, b);
-                    ProtoWriter.EndSubItem(u, b);
+                    ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+                    SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                    ChatSerializer.Write(item, writer);
+                    ProtoWriter.EndSubItem(token, writer);
                 }
             }
         }
 
-        ProtoWriter.AppendExtensionData(a, b);
+        ProtoWriter.AppendExtensionData(message, writer);
     }
 
-    private static Belbenix.Communication.ChatHistory Read(Belbenix.Communication.ChatHistory a, ProtoReader b)
+    private static Belbenix.Communication.ChatHistory Read(Belbenix.Communication.ChatHistory message, ProtoReader reader)
     {
-        int i;
-        while ((i = b.ReadFieldHeader()) > 0)
+        int fieldNumber;
+        while ((fieldNumber = reader.ReadFieldHeader()) > 0)
         {
-            switch (i)
+            switch (fieldNumber)
             {
                 case 1:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatHistory(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatHistory(), reader);
                     {// msgs
-                        List<Belbenix.Communication.ChatMessage> c = a.msgs;
-                        // ChatHistory creates its own list, so the messages are added to a.msgs.
-                        if (c == null) c = new List<Belbenix.Communication.ChatMessage>();
+                        List<Belbenix.Communication.ChatMessage> list = message.msgs;
+                        // ChatHistory creates its own list, so the messages are added to message.msgs.
+                        if (list == null) list = new List<Belbenix.Communication.ChatMessage>();
                         // Consecutive entries with the same field number are read in one pass;
                         // TryReadFieldHeader consumes the next header only when it matches,
                         // otherwise the outer loop handles it.
@@ -198,689 +198,689 @@ public sealed class ChatSerializer : TypeModel
                             // Each element is read into a new ChatMessage (null target), so
                             // elements are never merged into existing list entries; repeated data
                             // appends to the list.
-                            SubItemToken u = ProtoReader.StartSubItem(b);
-                            Belbenix.Communication.ChatMessage g = ChatSerializer.Read((Belbenix.Communication.ChatMessage)null, b);
-                            ProtoReader.EndSubItem(u, b);
-                            c.Add(g);
+                            SubItemToken token = ProtoReader.StartSubItem(reader);
+                            Belbenix.Communication.ChatMessage item = ChatSerializer.Read((Belbenix.Communication.ChatMessage)null, reader);
+                            ProtoReader.EndSubItem(token, reader);
+                            list.Add(item);
                         }
-                        while (b.TryReadFieldHeader(i));
+                        while (reader.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
                 case 2:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatHistory(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatHistory(), reader);
                     {
-                        string c;
-                        if ((c = b.ReadString()) != null)
+                        string value;
+                        if ((value = reader.ReadString()) != null)
                         {
-                            a.roomId = c;
+                            message.roomId = value;
                         }
-                        a.roomIdSpecified = true;
+                        message.roomIdSpecified = true;
                     }
                     continue;
                 case 3:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatHistory(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatHistory(), reader);
                     {// participants
-                        List<Belbenix.Communication.Participant> c = a.participants;
+                        List<Belbenix.Communication.Participant> list = message.participants;
                         // As with msgs, ChatHistory creates its own list of participants.
-                        if (c == null) c = new List<Belbenix.Communication.Participant>();
+                        if (list == null) list = new List<Belbenix.Communication.Participant>();
                         do
                         {
-                            SubItemToken u = ProtoReader.StartSubItem(b);
-                            Belbenix.Communication.Participant g = ChatSerializer.Read((Belbenix.Communication.Participant)null, b);
-                            ProtoReader.EndSubItem(u, b);
-                            c.Add(g);
+                            SubItemToken token = ProtoReader.StartSubItem(reader);
+                            Belbenix.Communication.Participant item = ChatSerializer.Read((Belbenix.Communication.Participant)null, reader);
+                            ProtoReader.EndSubItem(token, reader);
+                            list.Add(item);
                         }
-                        while (b.TryReadFieldHeader(i));
+                        while (reader.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
             }
-            if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatHistory(), b);
-            b.AppendExtensionData(a);
+            if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatHistory(), reader);
+            reader.AppendExtensionData(message);
         }
 
-        if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatHistory(), b);
-        return a;
+        if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatHistory(), reader);
+        return message;
     }
 
     #endregion Belbenix.Communication.ChatHistory
 
     #region Belbenix.Communication.ChatLoginRequest
 
-    private static void Write(Belbenix.Communication.ChatLoginRequest a, ProtoWriter b)
+    private static void Write(Belbenix.Communication.ChatLoginRequest message, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(Belbenix.Communication.ChatLoginRequest)) TypeModel.ThrowUnexpectedSubtype(typeof(Belbenix.Communication.ChatLoginRequest), a.GetType());
-        if (a.userIdSpecified)
+        if (message.GetType() != typeof(Belbenix.Communication.ChatLoginRequest)) TypeModel.ThrowUnexpectedSubtype(typeof(Belbenix.Communication.ChatLoginRequest), message.GetType());
+        if (message.userIdSpecified)
         {
-            string c = a.userId;
-            if (c != null)
+            string value = message.userId;
+            if (value != null)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-                ProtoWriter.WriteString(c, b);
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                ProtoWriter.WriteString(value, writer);
             }
         }
-        if (a.passSpecified)
+        if (message.passSpecified)
         {
-            string c = a.pass;
-            if (c != null)
+            string value = message.pass;
+            if (value != null)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.String, b);
-                ProtoWriter.WriteString(c, b);
+                ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                ProtoWriter.WriteString(value, writer);
             }
         }
-        if (a.roomIdSpecified)
+        if (message.roomIdSpecified)
         {
-            string c = a.roomId;
-            if (c != null)
+            string value = message.roomId;
+            if (value != null)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.String, b);
-                ProtoWriter.WriteString(c, b);
+                ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+                ProtoWriter.WriteString(value, writer);
             }
         }
         {// clientInfo
             // clientInfo has no Specified flag; it is written whenever it is not null, as a
             // length-prefixed sub-message in field 4.
-            Belbenix.Communication.ChatClientInfo c = a.clientInfo;
-            if (c != null)
+            Belbenix.Communication.ChatClientInfo value = message.clientInfo;
+            if (value != null)
             {
-                ProtoWriter.WriteFieldHeader(4, WireType.String, b);
-                SubItemToken u = ProtoWriter.StartSubItem(c, b);
-                ChatSerializer.Write(c, b);
-                ProtoWriter.EndSubItem(u, b);
+                ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(value, writer);
+                ChatSerializer.Write(value, writer);
+                ProtoWriter.EndSubItem(token, writer);
             }
         }
 
-        if (a.chatNodeAddressSpecified)
+        if (message.chatNodeAddressSpecified)
         {
-            string c = a.chatNodeAddress;
-            if (c != null)
+            string value = message.chatNodeAddress;
+            if (value != null)
             {
-                ProtoWriter.WriteFieldHeader(5, WireType.String, b);
-                ProtoWriter.WriteString(c, b);
+                ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
+                ProtoWriter.WriteString(value, writer);
             }
         }
-        if (a.aliasSpecified)
+        if (message.aliasSpecified)
         {
-            string c = a.alias;
-            if (c != null)
+            string value = message.alias;
+            if (value != null)
             {
-                ProtoWriter.WriteFieldHeader(6, WireType.String, b);
-                ProtoWriter.WriteString(c, b);
+                ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
+                ProtoWriter.WriteString(value, writer);
             }
         }
-        ProtoWriter.AppendExtensionData(a, b);
+        ProtoWriter.AppendExtensionData(message, writer);
     }
 
-    private static Belbenix.Communication.ChatLoginRequest Read(Belbenix.Communication.ChatLoginRequest a, ProtoReader b)
+    private static Belbenix.Communication.ChatLoginRequest Read(Belbenix.Communication.ChatLoginRequest message, ProtoReader reader)
     {
-        int i;
-        while ((i = b.ReadFieldHeader()) > 0)
+        int fieldNumber;
+        while ((fieldNumber = reader.ReadFieldHeader()) > 0)
         {
-            switch (i)
+            switch (fieldNumber)
             {
                 case 1:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatLoginRequest(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatLoginRequest(), reader);
                     {
-                        string c;
-                        if ((c = b.ReadString()) != null)
+                        string value;
+                        if ((value = reader.ReadString()) != null)
                         {
-                            a.userId = c;
+                            message.userId = value;
                         }
-                        a.userIdSpecified = true;
+                        message.userIdSpecified = true;
                     }
 
                     continue;
                 case 2:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatLoginRequest(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatLoginRequest(), reader);
                     {
-                        string c;
-                        if ((c = b.ReadString()) != null)
+                        string value;
+                        if ((value = reader.ReadString()) != null)
                         {
-                            a.pass = c;
+                            message.pass = value;
                         }
-                        a.passSpecified = true;
+                        message.passSpecified = true;
                     }
 
                     continue;
                 case 3:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatLoginRequest(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatLoginRequest(), reader);
                     {
-                        string c;
-                        if ((c = b.ReadString()) != null)
+                        string value;
+                        if ((value = reader.ReadString()) != null)
                         {
-                            a.roomId = c;
+                            message.roomId = value;
                         }
-                        a.roomIdSpecified = true;
+                        message.roomIdSpecified = true;
                     }
 
                     continue;
                 case 4:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatLoginRequest(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatLoginRequest(), reader);
                     {// clientInfo
                         // The existing clientInfo is passed in, so a second occurrence of field 4
                         // merges into the same object instead of replacing it, as protobuf merge
                         // rules expect for embedded messages.
-                        Belbenix.Communication.ChatClientInfo c = a.clientInfo;
-                        SubItemToken u = ProtoReader.StartSubItem(b);
-                        c = ChatSerializer.Read(c, b);
-                        ProtoReader.EndSubItem(u, b);
+                        Belbenix.Communication.ChatClientInfo value = message.clientInfo;
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        value = ChatSerializer.Read(value, reader);
+                        ProtoReader.EndSubItem(token, reader);
                         // The nested Read always returns an object, so this assignment only
                         // matters when clientInfo was null before.
-                        if (c != null)
+                        if (value != null)
                         {
-                            a.clientInfo = c;
+                            message.clientInfo = value;
                         }
                         continue;
                     }
                 case 5:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatLoginRequest(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatLoginRequest(), reader);
                     {
-                        string c;
-                        if ((c = b.ReadString()) != null)
+                        string value;
+                        if ((value = reader.ReadString()) != null)
                         {
-                            a.chatNodeAddress = c;
+                            message.chatNodeAddress = value;
                         }
-                        a.chatNodeAddressSpecified = true;
+                        message.chatNodeAddressSpecified = true;
                     }
 
                     continue;
                 case 6:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatLoginRequest(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatLoginRequest(), reader);
                     {
-                        string c;
-                        if ((c = b.ReadString()) != null)
+                        string value;
+                        if ((value = reader.ReadString()) != null)
                         {
-                            a.alias = c;
+                            message.alias = value;
                         }
-                        a.aliasSpecified = true;
+                        message.aliasSpecified = true;
                     }
 
                     continue;
             }
-            if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatLoginRequest(), b);
-            b.AppendExtensionData(a);
+            if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatLoginRequest(), reader);
+            reader.AppendExtensionData(message);
         }
 
-        if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatLoginRequest(), b);
-        return a;
+        if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatLoginRequest(), reader);
+        return message;
     }
 
     #endregion Belbenix.Communication.ChatLoginRequest
 
     #region Belbenix.Communication.ChatLoginResponse
 
-    private static void Write(Belbenix.Communication.ChatLoginResponse a, ProtoWriter b)
+    private static void Write(Belbenix.Communication.ChatLoginResponse message, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(Belbenix.Communication.ChatLoginResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(Belbenix.Communication.ChatLoginResponse), a.GetType());
+        if (message.GetType() != typeof(Belbenix.Communication.ChatLoginResponse)) TypeModel.ThrowUnexpectedSubtype(typeof(Belbenix.Communication.ChatLoginResponse), message.GetType());
         {// history
-            Belbenix.Communication.ChatHistory c = a.history;
-            if (c != null)
+            Belbenix.Communication.ChatHistory value = message.history;
+            if (value != null)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-                SubItemToken u = ProtoWriter.StartSubItem(c, b);
-                ChatSerializer.Write(c, b);
-                ProtoWriter.EndSubItem(u, b);
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(value, writer);
+                ChatSerializer.Write(value, writer);
+                ProtoWriter.EndSubItem(token, writer);
             }
         }
 
         {// settings
-            Belbenix.Communication.ChatSettings c = a.settings;
-            if (c != null)
+            Belbenix.Communication.ChatSettings value = message.settings;
+            if (value != null)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.String, b);
-                SubItemToken u = ProtoWriter.StartSubItem(c, b);
-                ChatSerializer.Write(c, b);
-                ProtoWriter.EndSubItem(u, b);
+                ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(value, writer);
+                ChatSerializer.Write(value, writer);
+                ProtoWriter.EndSubItem(token, writer);
             }
         }
 
         // serverTime is a signed 64-bit varint; a negative value takes the full ten bytes on the
         // wire.
-        if (a.serverTimeSpecified)
+        if (message.serverTimeSpecified)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
-            ProtoWriter.WriteInt64(a.serverTime, b);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+            ProtoWriter.WriteInt64(message.serverTime, writer);
         }
-        ProtoWriter.AppendExtensionData(a, b);
+        ProtoWriter.AppendExtensionData(message, writer);
     }
 
-    private static Belbenix.Communication.ChatLoginResponse Read(Belbenix.Communication.ChatLoginResponse a, ProtoReader b)
+    private static Belbenix.Communication.ChatLoginResponse Read(Belbenix.Communication.ChatLoginResponse message, ProtoReader reader)
     {
-        int i;
-        while ((i = b.ReadFieldHeader()) > 0)
+        int fieldNumber;
+        while ((fieldNumber = reader.ReadFieldHeader()) > 0)
         {
-            switch (i)
+            switch (fieldNumber)
             {
                 case 1:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatLoginResponse(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatLoginResponse(), reader);
                     {// history
                         // History and settings merge into any objects already present, so reading
                         // into an existing response combines rather than replaces them.
-                        Belbenix.Communication.ChatHistory c = a.history;
-                        SubItemToken u = ProtoReader.StartSubItem(b);
-                        c = ChatSerializer.Read(c, b);
-                        ProtoReader.EndSubItem(u, b);
-                        if (c != null)
+                        Belbenix.Communication.ChatHistory value = message.history;
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        value = ChatSerializer.Read(value, reader);
+                        ProtoReader.EndSubItem(token, reader);
+                        if (value != null)
                         {
-                            a.history = c;
+                            message.history = value;
                         }
                         continue;
                     }
                 case 2:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatLoginResponse(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatLoginResponse(), reader);
                     {// settings
-                        Belbenix.Communication.ChatSettings c = a.settings;
-                        SubItemToken u = ProtoReader.StartSubItem(b);
-                        c = ChatSerializer.Read(c, b);
-                        ProtoReader.EndSubItem(u, b);
-                        if (c != null)
+                        Belbenix.Communication.ChatSettings value = message.settings;
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        value = ChatSerializer.Read(value, reader);
+                        ProtoReader.EndSubItem(token, reader);
+                        if (value != null)
                         {
-                            a.settings = c;
+                            message.settings = value;
                         }
                         continue;
                     }
                 case 3:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatLoginResponse(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatLoginResponse(), reader);
                     {
-                        a.serverTime = b.ReadInt64();
-                        a.serverTimeSpecified = true;
+                        message.serverTime = reader.ReadInt64();
+                        message.serverTimeSpecified = true;
                     }
                     continue;
             }
-            if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatLoginResponse(), b);
-            b.AppendExtensionData(a);
+            if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatLoginResponse(), reader);
+            reader.AppendExtensionData(message);
         }
 
-        if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatLoginResponse(), b);
-        return a;
+        if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatLoginResponse(), reader);
+        return message;
     }
 
     #endregion Belbenix.Communication.ChatLoginResponse
 
     #region Belbenix.Communication.ChatMessage
 
-    private static void Write(Belbenix.Communication.ChatMessage a, ProtoWriter b)
+    private static void Write(Belbenix.Communication.ChatMessage message, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(Belbenix.Communication.ChatMessage)) TypeModel.ThrowUnexpectedSubtype(typeof(Belbenix.Communication.ChatMessage), a.GetType());
-        if (a.msgSpecified)
+        if (message.GetType() != typeof(Belbenix.Communication.ChatMessage)) TypeModel.ThrowUnexpectedSubtype(typeof(Belbenix.Communication.ChatMessage), message.GetType());
+        if (message.msgSpecified)
         {
-            string c = a.msg;
-            if (c != null)
+            string value = message.msg;
+            if (value != null)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-                ProtoWriter.WriteString(c, b);
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                ProtoWriter.WriteString(value, writer);
             }
         }
-        if (a.senderIdSpecified)
+        if (message.senderIdSpecified)
         {
-            string c = a.senderId;
-            if (c != null)
+            string value = message.senderId;
+            if (value != null)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.String, b);
-                ProtoWriter.WriteString(c, b);
+                ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                ProtoWriter.WriteString(value, writer);
             }
         }
-        if (a.timeSpecified)
+        if (message.timeSpecified)
         {
             // time is unsigned here while serverTime in ChatLoginResponse is signed; both use the
             // varint wire type, so the same bits decode to the same value only for values below
             // 2^63.
-            ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
-            ProtoWriter.WriteUInt64(a.time, b);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+            ProtoWriter.WriteUInt64(message.time, writer);
         }
-        if (a.typeSpecified)
+        if (message.typeSpecified)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
-            ProtoWriter.WriteInt32(a.type, b);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(message.type, writer);
         }
         {// parameters
             // Each parameter is its own field 5 entry, in list order; an empty list writes
             // nothing.
-            List<string> c = a.parameters;
-            if (c != null)
+            List<string> list = message.parameters;
+            if (list != null)
             {
-                foreach (string e in c)
+                foreach (string item in list)
                 {
-                    ProtoWriter.WriteFieldHeader(5, WireType.String, b);
-                    ProtoWriter.WriteString(e, b);
+                    ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
+                    ProtoWriter.WriteString(item, writer);
                 }
             }
         }
 
-        ProtoWriter.AppendExtensionData(a, b);
+        ProtoWriter.AppendExtensionData(message, writer);
     }
 
-    private static Belbenix.Communication.ChatMessage Read(Belbenix.Communication.ChatMessage a, ProtoReader b)
+    private static Belbenix.Communication.ChatMessage Read(Belbenix.Communication.ChatMessage message, ProtoReader reader)
     {
-        int i;
-        while ((i = b.ReadFieldHeader()) > 0)
+        int fieldNumber;
+        while ((fieldNumber = reader.ReadFieldHeader()) > 0)
         {
-            switch (i)
+            switch (fieldNumber)
             {
                 case 1:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatMessage(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatMessage(), reader);
                     {
-                        string c;
-                        if ((c = b.ReadString()) != null)
+                        string value;
+                        if ((value = reader.ReadString()) != null)
                         {
-                            a.msg = c;
+                            message.msg = value;
                         }
-                        a.msgSpecified = true;
+                        message.msgSpecified = true;
                     }
 
                     continue;
                 case 2:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatMessage(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatMessage(), reader);
                     {
-                        string c;
-                        if ((c = b.ReadString()) != null)
+                        string value;
+                        if ((value = reader.ReadString()) != null)
                         {
-                            a.senderId = c;
+                            message.senderId = value;
                         }
-                        a.senderIdSpecified = true;
+                        message.senderIdSpecified = true;
                     }
 
                     continue;
                 case 3:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatMessage(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatMessage(), reader);
                     {
-                        a.time = b.ReadUInt64();
-                        a.timeSpecified = true;
+                        message.time = reader.ReadUInt64();
+                        message.timeSpecified = true;
                     }
                     continue;
                 case 4:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatMessage(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatMessage(), reader);
                     {
-                        a.type = b.ReadInt32();
-                        a.typeSpecified = true;
+                        message.type = reader.ReadInt32();
+                        message.typeSpecified = true;
                     }
                     continue;
                 case 5:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatMessage(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatMessage(), reader);
                     {// parameters
-                        List<string> c = a.parameters;
+                        List<string> list = message.parameters;
                         // ChatMessage creates its own list, so the parameters are added to it.
-                        if (c == null) c = new List<string>();
+                        if (list == null) list = new List<string>();
                         do
                         {
                             // Strings are added as read, so duplicates and empty strings are
                             // preserved in order.
-                            c.Add(b.ReadString());
+                            list.Add(reader.ReadString());
                         }
-                        while (b.TryReadFieldHeader(i));
+                        while (reader.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
             }
-            if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatMessage(), b);
-            b.AppendExtensionData(a);
+            if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatMessage(), reader);
+            reader.AppendExtensionData(message);
         }
 
-        if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatMessage(), b);
-        return a;
+        if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatMessage(), reader);
+        return message;
     }
 
     #endregion Belbenix.Communication.ChatMessage
 
     #region Belbenix.Communication.ChatSettings
 
-    private static void Write(Belbenix.Communication.ChatSettings a, ProtoWriter b)
+    private static void Write(Belbenix.Communication.ChatSettings message, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(Belbenix.Communication.ChatSettings)) TypeModel.ThrowUnexpectedSubtype(typeof(Belbenix.Communication.ChatSettings), a.GetType());
+        if (message.GetType() != typeof(Belbenix.Communication.ChatSettings)) TypeModel.ThrowUnexpectedSubtype(typeof(Belbenix.Communication.ChatSettings), message.GetType());
         // All four limits are optional; a reader sees Specified false for any that were not sent
         // and must choose its own default.
-        if (a.maxProtoSizeKBsSpecified)
+        if (message.maxProtoSizeKBsSpecified)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-            ProtoWriter.WriteInt32(a.maxProtoSizeKBs, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(message.maxProtoSizeKBs, writer);
         }
-        if (a.maxMsgLengthCharsSpecified)
+        if (message.maxMsgLengthCharsSpecified)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
-            ProtoWriter.WriteInt32(a.maxMsgLengthChars, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(message.maxMsgLengthChars, writer);
         }
-        if (a.maxParamsSpecified)
+        if (message.maxParamsSpecified)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
-            ProtoWriter.WriteInt32(a.maxParams, b);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(message.maxParams, writer);
         }
-        if (a.reconnectIntervalMillisSpecified)
+        if (message.reconnectIntervalMillisSpecified)
         {
             // reconnectIntervalMillis is 64-bit, so intervals beyond int range are kept;
             // maxProtoSizeKBs, maxMsgLengthChars and maxParams are 32-bit.
-            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
-            ProtoWriter.WriteInt64(a.reconnectIntervalMillis, b);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+            ProtoWriter.WriteInt64(message.reconnectIntervalMillis, writer);
         }
-        ProtoWriter.AppendExtensionData(a, b);
+        ProtoWriter.AppendExtensionData(message, writer);
     }
 
-    private static Belbenix.Communication.ChatSettings Read(Belbenix.Communication.ChatSettings a, ProtoReader b)
+    private static Belbenix.Communication.ChatSettings Read(Belbenix.Communication.ChatSettings message, ProtoReader reader)
     {
-        int i;
-        while ((i = b.ReadFieldHeader()) > 0)
+        int fieldNumber;
+        while ((fieldNumber = reader.ReadFieldHeader()) > 0)
         {
-            switch (i)
+            switch (fieldNumber)
             {
                 case 1:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatSettings(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatSettings(), reader);
                     {
-                        a.maxProtoSizeKBs = b.ReadInt32();
-                        a.maxProtoSizeKBsSpecified = true;
+                        message.maxProtoSizeKBs = reader.ReadInt32();
+                        message.maxProtoSizeKBsSpecified = true;
                     }
                     continue;
                 case 2:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatSettings(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatSettings(), reader);
                     {
-                        a.maxMsgLengthChars = b.ReadInt32();
-                        a.maxMsgLengthCharsSpecified = true;
+                        message.maxMsgLengthChars = reader.ReadInt32();
+                        message.maxMsgLengthCharsSpecified = true;
                     }
                     continue;
                 case 3:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatSettings(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatSettings(), reader);
                     {
-                        a.maxParams = b.ReadInt32();
-                        a.maxParamsSpecified = true;
+                        message.maxParams = reader.ReadInt32();
+                        message.maxParamsSpecified = true;
                     }
                     continue;
                 case 4:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatSettings(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatSettings(), reader);
                     {
-                        a.reconnectIntervalMillis = b.ReadInt64();
-                        a.reconnectIntervalMillisSpecified = true;
+                        message.reconnectIntervalMillis = reader.ReadInt64();
+                        message.reconnectIntervalMillisSpecified = true;
                     }
                     continue;
             }
-            if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatSettings(), b);
-            b.AppendExtensionData(a);
+            if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatSettings(), reader);
+            reader.AppendExtensionData(message);
         }
 
-        if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.ChatSettings(), b);
-        return a;
+        if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatSettings(), reader);
+        return message;
     }
 
     #endregion Belbenix.Communication.ChatSettings
 
     #region Belbenix.Communication.NewMessageBroadcast
 
-    private static void Write(Belbenix.Communication.NewMessageBroadcast a, ProtoWriter b)
+    private static void Write(Belbenix.Communication.NewMessageBroadcast message, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(Belbenix.Communication.NewMessageBroadcast)) TypeModel.ThrowUnexpectedSubtype(typeof(Belbenix.Communication.NewMessageBroadcast), a.GetType());
+        if (message.GetType() != typeof(Belbenix.Communication.NewMessageBroadcast)) TypeModel.ThrowUnexpectedSubtype(typeof(Belbenix.Communication.NewMessageBroadcast), message.GetType());
         {// msg
             // msg is written only when not null; NewMessageBroadcast and SendMessageRequest both
             // carry it as field 1, so the same nested layout is shared.
-            Belbenix.Communication.ChatMessage c = a.msg;
-            if (c != null)
+            Belbenix.Communication.ChatMessage value = message.msg;
+            if (value != null)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-                SubItemToken u = ProtoWriter.StartSubItem(c, b);
-                ChatSerializer.Write(c, b);
-                ProtoWriter.EndSubItem(u, b);
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(value, writer);
+                ChatSerializer.Write(value, writer);
+                ProtoWriter.EndSubItem(token, writer);
             }
         }
 
-        if (a.roomIdSpecified)
+        if (message.roomIdSpecified)
         {
-            string c = a.roomId;
-            if (c != null)
+            string value = message.roomId;
+            if (value != null)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.String, b);
-                ProtoWriter.WriteString(c, b);
+                ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                ProtoWriter.WriteString(value, writer);
             }
         }
-        ProtoWriter.AppendExtensionData(a, b);
+        ProtoWriter.AppendExtensionData(message, writer);
     }
 
-    private static Belbenix.Communication.NewMessageBroadcast Read(Belbenix.Communication.NewMessageBroadcast a, ProtoReader b)
+    private static Belbenix.Communication.NewMessageBroadcast Read(Belbenix.Communication.NewMessageBroadcast message, ProtoReader reader)
     {
-        int i;
-        while ((i = b.ReadFieldHeader()) > 0)
+        int fieldNumber;
+        while ((fieldNumber = reader.ReadFieldHeader()) > 0)
         {
-            switch (i)
+            switch (fieldNumber)
             {
                 case 1:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.NewMessageBroadcast(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.NewMessageBroadcast(), reader);
                     {// msg
                         // Reading merges into any existing msg, so a repeated field 1 combines
                         // into one message instead of keeping the last.
-                        Belbenix.Communication.ChatMessage c = a.msg;
-                        SubItemToken u = ProtoReader.StartSubItem(b);
-                        c = ChatSerializer.Read(c, b);
-                        ProtoReader.EndSubItem(u, b);
-                        if (c != null)
+                        Belbenix.Communication.ChatMessage value = message.msg;
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        value = ChatSerializer.Read(value, reader);
+                        ProtoReader.EndSubItem(token, reader);
+                        if (value != null)
                         {
-                            a.msg = c;
+                            message.msg = value;
                         }
                         continue;
                     }
                 case 2:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.NewMessageBroadcast(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.NewMessageBroadcast(), reader);
                     {
-                        string c;
-                        if ((c = b.ReadString()) != null)
+                        string value;
+                        if ((value = reader.ReadString()) != null)
                         {
-                            a.roomId = c;
+                            message.roomId = value;
                         }
-                        a.roomIdSpecified = true;
+                        message.roomIdSpecified = true;
                     }
 
                     continue;
             }
-            if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.NewMessageBroadcast(), b);
-            b.AppendExtensionData(a);
+            if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.NewMessageBroadcast(), reader);
+            reader.AppendExtensionData(message);
         }
 
-        if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.NewMessageBroadcast(), b);
-        return a;
+        if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.NewMessageBroadcast(), reader);
+        return message;
     }
 
     #endregion Belbenix.Communication.NewMessageBroadcast
 
     #region Belbenix.Communication.Participant
 
-    private static void Write(Belbenix.Communication.Participant a, ProtoWriter b)
+    private static void Write(Belbenix.Communication.Participant message, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(Belbenix.Communication.Participant)) TypeModel.ThrowUnexpectedSubtype(typeof(Belbenix.Communication.Participant), a.GetType());
-        if (a.userIdSpecified)
+        if (message.GetType() != typeof(Belbenix.Communication.Participant)) TypeModel.ThrowUnexpectedSubtype(typeof(Belbenix.Communication.Participant), message.GetType());
+        if (message.userIdSpecified)
         {
-            string c = a.userId;
-            if (c != null)
+            string value = message.userId;
+            if (value != null)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-                ProtoWriter.WriteString(c, b);
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                ProtoWriter.WriteString(value, writer);
             }
         }
-        if (a.statusSpecified)
+        if (message.statusSpecified)
         {
-            Belbenix.Communication.PresenceStatus c = a.status;
-            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
+            Belbenix.Communication.PresenceStatus value = message.status;
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             // The enum is written as fixed wire numbers 1 to 3, not as its underlying C# value, so
             // renumbering the C# enum does not change the format, but reordering these cases does.
-            switch (c)
+            switch (value)
             {
                 case Belbenix.Communication.PresenceStatus.AVAILABLE:
-                    ProtoWriter.WriteInt32(1, b);
+                    ProtoWriter.WriteInt32(1, writer);
                     break;
 
                 case Belbenix.Communication.PresenceStatus.AWAY:
-                    ProtoWriter.WriteInt32(2, b);
+                    ProtoWriter.WriteInt32(2, writer);
                     break;
 
                 case Belbenix.Communication.PresenceStatus.OFFLINE:
-                    ProtoWriter.WriteInt32(3, b);
+                    ProtoWriter.WriteInt32(3, writer);
                     break;
 
                 default:
-                    ProtoWriter.ThrowEnumException(b, c);
+                    ProtoWriter.ThrowEnumException(writer, value);
                     break;
             }
         }
-        if (a.aliasSpecified)
+        if (message.aliasSpecified)
         {
-            string c = a.alias;
-            if (c != null)
+            string value = message.alias;
+            if (value != null)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.String, b);
-                ProtoWriter.WriteString(c, b);
+                ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+                ProtoWriter.WriteString(value, writer);
             }
         }
-        ProtoWriter.AppendExtensionData(a, b);
+        ProtoWriter.AppendExtensionData(message, writer);
     }
 
-    private static Belbenix.Communication.Participant Read(Belbenix.Communication.Participant a, ProtoReader b)
+    private static Belbenix.Communication.Participant Read(Belbenix.Communication.Participant message, ProtoReader reader)
     {
-        int i;
-        while ((i = b.ReadFieldHeader()) > 0)
+        int fieldNumber;
+        while ((fieldNumber = reader.ReadFieldHeader()) > 0)
         {
-            switch (i)
+            switch (fieldNumber)
             {
                 case 1:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.Participant(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.Participant(), reader);
                     {
-                        string c;
-                        if ((c = b.ReadString()) != null)
+                        string value;
+                        if ((value = reader.ReadString()) != null)
                         {
-                            a.userId = c;
+                            message.userId = value;
                         }
-                        a.userIdSpecified = true;
+                        message.userIdSpecified = true;
                     }
 
                     continue;
                 case 2:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.Participant(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.Participant(), reader);
                     {
-                        Belbenix.Communication.PresenceStatus c;
-                        switch (b.ReadInt32())
+                        Belbenix.Communication.PresenceStatus value;
+                        switch (reader.ReadInt32())
                         {
-                            case 1: c = Belbenix.Communication.PresenceStatus.AVAILABLE; break;
-                            case 2: c = Belbenix.Communication.PresenceStatus.AWAY; break;
-                            case 3: c = Belbenix.Communication.PresenceStatus.OFFLINE; break;
+                            case 1: value = Belbenix.Communication.PresenceStatus.AVAILABLE; break;
+                            case 2: value = Belbenix.Communication.PresenceStatus.AWAY; break;
+                            case 3: value = Belbenix.Communication.PresenceStatus.OFFLINE; break;
                             // Any wire value other than 1, 2 or 3, including 0, is read as
                             // AVAILABLE rather than rejected, so a newer status value sent by a
                             // peer shows up here as AVAILABLE. The writer is stricter and throws
                             // for values it does not map.
-                            default: c = Belbenix.Communication.PresenceStatus.AVAILABLE; break;
+                            default: value = Belbenix.Communication.PresenceStatus.AVAILABLE; break;
                         }
-                        a.status = c;
-                        a.statusSpecified = true;
+                        message.status = value;
+                        message.statusSpecified = true;
                     }
                     continue;
                 case 3:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.Participant(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.Participant(), reader);
                     {
-                        string c;
-                        if ((c = b.ReadString()) != null)
+                        string value;
+                        if ((value = reader.ReadString()) != null)
                         {
-                            a.alias = c;
+                            message.alias = value;
                         }
-                        a.aliasSpecified = true;
+                        message.aliasSpecified = true;
                     }
 
                     continue;
             }
-            if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.Participant(), b);
-            b.AppendExtensionData(a);
+            if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.Participant(), reader);
+            reader.AppendExtensionData(message);
         }
 
-        if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.Participant(), b);
-        return a;
+        if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.Participant(), reader);
+        return message;
     }
 
     #endregion Belbenix.Communication.Participant
@@ -891,38 +891,38 @@ public sealed class ChatSerializer : TypeModel
     /// Writes a bare PresenceStatus as field 1 holding the mapped wire number. A value outside the
     /// three known members throws instead of being written.
     /// </summary>
-    private static void Write(Belbenix.Communication.PresenceStatus a, ProtoWriter b)
+    private static void Write(Belbenix.Communication.PresenceStatus value, ProtoWriter writer)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-        switch (a)
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        switch (value)
         {
             case Belbenix.Communication.PresenceStatus.AVAILABLE:
-                ProtoWriter.WriteInt32(1, b);
+                ProtoWriter.WriteInt32(1, writer);
                 break;
 
             case Belbenix.Communication.PresenceStatus.AWAY:
-                ProtoWriter.WriteInt32(2, b);
+                ProtoWriter.WriteInt32(2, writer);
                 break;
 
             case Belbenix.Communication.PresenceStatus.OFFLINE:
-                ProtoWriter.WriteInt32(3, b);
+                ProtoWriter.WriteInt32(3, writer);
                 break;
 
             default:
-                ProtoWriter.ThrowEnumException(b, a);
+                ProtoWriter.ThrowEnumException(writer, value);
                 break;
         }
     }
 
-    private static Belbenix.Communication.PresenceStatus Read(Belbenix.Communication.PresenceStatus a, ProtoReader b)
+    private static Belbenix.Communication.PresenceStatus Read(Belbenix.Communication.PresenceStatus value, ProtoReader reader)
     {
-        switch (b.ReadInt32())
+        switch (reader.ReadInt32())
         {
             case 1: return Belbenix.Communication.PresenceStatus.AVAILABLE;
             case 2: return Belbenix.Communication.PresenceStatus.AWAY;
             case 3: return Belbenix.Communication.PresenceStatus.OFFLINE;
             // Unknown wire values, including 0, fall back to AVAILABLE, matching the Participant
-            // reader; the incoming value a is ignored.
+            // reader; the incoming value is ignored.
             default: return Belbenix.Communication.PresenceStatus.AVAILABLE;
         }
     }
@@ -931,167 +931,167 @@ public sealed class ChatSerializer : TypeModel
     /// Boxed entry point used by Deserialize for key 8: a null box is treated as the default enum
     /// value, and the result is returned boxed.
     /// </summary>
-    internal static object ReadPresenceStatus(object a, ProtoReader b)
+    internal static object ReadPresenceStatus(object value, ProtoReader reader)
     {
-        if (a != null) return ChatSerializer.Read((Belbenix.Communication.PresenceStatus)a, b);
-        return ChatSerializer.Read(default(Belbenix.Communication.PresenceStatus), b);
+        if (value != null) return ChatSerializer.Read((Belbenix.Communication.PresenceStatus)value, reader);
+        return ChatSerializer.Read(default(Belbenix.Communication.PresenceStatus), reader);
     }
 
     #endregion Belbenix.Communication.PresenceStatus
 
     #region Belbenix.Communication.SendMessageRequest
 
-    private static void Write(Belbenix.Communication.SendMessageRequest a, ProtoWriter b)
+    private static void Write(Belbenix.Communication.SendMessageRequest message, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(Belbenix.Communication.SendMessageRequest)) TypeModel.ThrowUnexpectedSubtype(typeof(Belbenix.Communication.SendMessageRequest), a.GetType());
+        if (message.GetType() != typeof(Belbenix.Communication.SendMessageRequest)) TypeModel.ThrowUnexpectedSubtype(typeof(Belbenix.Communication.SendMessageRequest), message.GetType());
         {// msg
-            Belbenix.Communication.ChatMessage c = a.msg;
-            if (c != null)
+            Belbenix.Communication.ChatMessage value = message.msg;
+            if (value != null)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-                SubItemToken u = ProtoWriter.StartSubItem(c, b);
-                ChatSerializer.Write(c, b);
-                ProtoWriter.EndSubItem(u, b);
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(value, writer);
+                ChatSerializer.Write(value, writer);
+                ProtoWriter.EndSubItem(token, writer);
             }
         }
 
-        if (a.roomIdSpecified)
+        if (message.roomIdSpecified)
         {
-            string c = a.roomId;
-            if (c != null)
+            string value = message.roomId;
+            if (value != null)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.String, b);
-                ProtoWriter.WriteString(c, b);
+                ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                ProtoWriter.WriteString(value, writer);
             }
         }
-        if (a.originGwIdSpecified)
+        if (message.originGwIdSpecified)
         {
             // originGwId is written as a plain int32 varint, so a negative id takes ten bytes.
-            ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
-            ProtoWriter.WriteInt32(a.originGwId, b);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(message.originGwId, writer);
         }
-        ProtoWriter.AppendExtensionData(a, b);
+        ProtoWriter.AppendExtensionData(message, writer);
     }
 
-    private static Belbenix.Communication.SendMessageRequest Read(Belbenix.Communication.SendMessageRequest a, ProtoReader b)
+    private static Belbenix.Communication.SendMessageRequest Read(Belbenix.Communication.SendMessageRequest message, ProtoReader reader)
     {
-        int i;
-        while ((i = b.ReadFieldHeader()) > 0)
+        int fieldNumber;
+        while ((fieldNumber = reader.ReadFieldHeader()) > 0)
         {
-            switch (i)
+            switch (fieldNumber)
             {
                 case 1:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.SendMessageRequest(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.SendMessageRequest(), reader);
                     {// msg
-                        Belbenix.Communication.ChatMessage c = a.msg;
-                        SubItemToken u = ProtoReader.StartSubItem(b);
-                        c = ChatSerializer.Read(c, b);
-                        ProtoReader.EndSubItem(u, b);
-                        if (c != null)
+                        Belbenix.Communication.ChatMessage value = message.msg;
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        value = ChatSerializer.Read(value, reader);
+                        ProtoReader.EndSubItem(token, reader);
+                        if (value != null)
                         {
-                            a.msg = c;
+                            message.msg = value;
                         }
                         continue;
                     }
                 case 2:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.SendMessageRequest(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.SendMessageRequest(), reader);
                     {
-                        string c;
-                        if ((c = b.ReadString()) != null)
+                        string value;
+                        if ((value = reader.ReadString()) != null)
                         {
-                            a.roomId = c;
+                            message.roomId = value;
                         }
-                        a.roomIdSpecified = true;
+                        message.roomIdSpecified = true;
                     }
 
                     continue;
                 case 3:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.SendMessageRequest(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.SendMessageRequest(), reader);
                     {
-                        a.originGwId = b.ReadInt32();
-                        a.originGwIdSpecified = true;
+                        message.originGwId = reader.ReadInt32();
+                        message.originGwIdSpecified = true;
                     }
                     continue;
             }
-            if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.SendMessageRequest(), b);
-            b.AppendExtensionData(a);
+            if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.SendMessageRequest(), reader);
+            reader.AppendExtensionData(message);
         }
 
-        if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.SendMessageRequest(), b);
-        return a;
+        if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.SendMessageRequest(), reader);
+        return message;
     }
 
     #endregion Belbenix.Communication.SendMessageRequest
 
     #region Belbenix.Communication.UserPresenceBroadcast
 
-    private static void Write(Belbenix.Communication.UserPresenceBroadcast a, ProtoWriter b)
+    private static void Write(Belbenix.Communication.UserPresenceBroadcast message, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(Belbenix.Communication.UserPresenceBroadcast)) TypeModel.ThrowUnexpectedSubtype(typeof(Belbenix.Communication.UserPresenceBroadcast), a.GetType());
+        if (message.GetType() != typeof(Belbenix.Communication.UserPresenceBroadcast)) TypeModel.ThrowUnexpectedSubtype(typeof(Belbenix.Communication.UserPresenceBroadcast), message.GetType());
         {// user
-            Belbenix.Communication.Participant c = a.user;
-            if (c != null)
+            Belbenix.Communication.Participant value = message.user;
+            if (value != null)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-                SubItemToken u = ProtoWriter.StartSubItem(c, b);
-                ChatSerializer.Write(c, b);
-                ProtoWriter.EndSubItem(u, b);
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(value, writer);
+                ChatSerializer.Write(value, writer);
+                ProtoWriter.EndSubItem(token, writer);
             }
         }
 
-        if (a.roomIdSpecified)
+        if (message.roomIdSpecified)
         {
-            string c = a.roomId;
-            if (c != null)
+            string value = message.roomId;
+            if (value != null)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.String, b);
-                ProtoWriter.WriteString(c, b);
+                ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                ProtoWriter.WriteString(value, writer);
             }
         }
-        ProtoWriter.AppendExtensionData(a, b);
+        ProtoWriter.AppendExtensionData(message, writer);
     }
 
-    private static Belbenix.Communication.UserPresenceBroadcast Read(Belbenix.Communication.UserPresenceBroadcast a, ProtoReader b)
+    private static Belbenix.Communication.UserPresenceBroadcast Read(Belbenix.Communication.UserPresenceBroadcast message, ProtoReader reader)
     {
-        int i;
-        while ((i = b.ReadFieldHeader()) > 0)
+        int fieldNumber;
+        while ((fieldNumber = reader.ReadFieldHeader()) > 0)
         {
-            switch (i)
+            switch (fieldNumber)
             {
                 case 1:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.UserPresenceBroadcast(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.UserPresenceBroadcast(), reader);
                     {// user
                         // The user entry merges into an existing Participant, so a status sent
                         // alone updates only the status of that object.
-                        Belbenix.Communication.Participant c = a.user;
-                        SubItemToken u = ProtoReader.StartSubItem(b);
-                        c = ChatSerializer.Read(c, b);
-                        ProtoReader.EndSubItem(u, b);
-                        if (c != null)
+                        Belbenix.Communication.Participant value = message.user;
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        value = ChatSerializer.Read(value, reader);
+                        ProtoReader.EndSubItem(token, reader);
+                        if (value != null)
                         {
-                            a.user = c;
+                            message.user = value;
                         }
                         continue;
                     }
                 case 2:
-                    if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.UserPresenceBroadcast(), b);
+                    if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.UserPresenceBroadcast(), reader);
                     {
-                        string c;
-                        if ((c = b.ReadString()) != null)
+                        string value;
+                        if ((value = reader.ReadString()) != null)
                         {
-                            a.roomId = c;
+                            message.roomId = value;
                         }
-                        a.roomIdSpecified = true;
+                        message.roomIdSpecified = true;
                     }
 
                     continue;
             }
-            if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.UserPresenceBroadcast(), b);
-            b.AppendExtensionData(a);
+            if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.UserPresenceBroadcast(), reader);
+            reader.AppendExtensionData(message);
         }
 
-        if (a == null) ProtoReader.NoteObject(a = new Belbenix.Communication.UserPresenceBroadcast(), b);
-        return a;
+        if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.UserPresenceBroadcast(), reader);
+        return message;
     }
 
     #endregion
@@ -1120,54 +1120,54 @@ public sealed class ChatSerializer : TypeModel
     /// case numbers below. A type not in the array gives -1, which falls to the default branch of
     /// both switches.
     /// </summary>
-    protected override int GetKeyImpl(Type a) => System.Array.IndexOf(ChatSerializer.knownTypes, a);
+    protected override int GetKeyImpl(Type type) => System.Array.IndexOf(ChatSerializer.knownTypes, type);
     /// <summary>
     /// DateTime kind is not written, so any DateTime values lose their Kind when they pass through
     /// this model.
     /// </summary>
     protected override bool SerializeDateTimeKind() => false;
 
-    protected override void Serialize(int a, object b, ProtoBuf.ProtoWriter c)
+    protected override void Serialize(int key, object value, ProtoBuf.ProtoWriter writer)
     {
-        switch (a)
+        switch (key)
         {
             // An unknown key writes nothing at all, so an unregistered type serializes to an empty
             // payload without error.
             default: break;
-            case 0: ChatSerializer.Write((Belbenix.Communication.ChatClientInfo)b, c); break;
-            case 1: ChatSerializer.Write((Belbenix.Communication.ChatHistory)b, c); break;
-            case 2: ChatSerializer.Write((Belbenix.Communication.ChatLoginRequest)b, c); break;
-            case 3: ChatSerializer.Write((Belbenix.Communication.ChatLoginResponse)b, c); break;
-            case 4: ChatSerializer.Write((Belbenix.Communication.ChatMessage)b, c); break;
-            case 5: ChatSerializer.Write((Belbenix.Communication.ChatSettings)b, c); break;
-            case 6: ChatSerializer.Write((Belbenix.Communication.NewMessageBroadcast)b, c); break;
-            case 7: ChatSerializer.Write((Belbenix.Communication.Participant)b, c); break;
-            case 8: ChatSerializer.Write((Belbenix.Communication.PresenceStatus)b, c); break;
-            case 9: ChatSerializer.Write((Belbenix.Communication.SendMessageRequest)b, c); break;
-            case 10: ChatSerializer.Write((Belbenix.Communication.UserPresenceBroadcast)b, c); break;
+            case 0: ChatSerializer.Write((Belbenix.Communication.ChatClientInfo)value, writer); break;
+            case 1: ChatSerializer.Write((Belbenix.Communication.ChatHistory)value, writer); break;
+            case 2: ChatSerializer.Write((Belbenix.Communication.ChatLoginRequest)value, writer); break;
+            case 3: ChatSerializer.Write((Belbenix.Communication.ChatLoginResponse)value, writer); break;
+            case 4: ChatSerializer.Write((Belbenix.Communication.ChatMessage)value, writer); break;
+            case 5: ChatSerializer.Write((Belbenix.Communication.ChatSettings)value, writer); break;
+            case 6: ChatSerializer.Write((Belbenix.Communication.NewMessageBroadcast)value, writer); break;
+            case 7: ChatSerializer.Write((Belbenix.Communication.Participant)value, writer); break;
+            case 8: ChatSerializer.Write((Belbenix.Communication.PresenceStatus)value, writer); break;
+            case 9: ChatSerializer.Write((Belbenix.Communication.SendMessageRequest)value, writer); break;
+            case 10: ChatSerializer.Write((Belbenix.Communication.UserPresenceBroadcast)value, writer); break;
         }
     }
 
-    protected override object Deserialize(int a, object b, ProtoBuf.ProtoReader c)
+    protected override object Deserialize(int key, object value, ProtoBuf.ProtoReader reader)
     {
-        switch (a)
+        switch (key)
         {
             // An unknown key yields null rather than an exception, so a caller passing a type
             // outside knownTypes gets no object back.
             default: return null;
-            case 0: return ChatSerializer.Read((Belbenix.Communication.ChatClientInfo)b, c);
-            case 1: return ChatSerializer.Read((Belbenix.Communication.ChatHistory)b, c);
-            case 2: return ChatSerializer.Read((Belbenix.Communication.ChatLoginRequest)b, c);
-            case 3: return ChatSerializer.Read((Belbenix.Communication.ChatLoginResponse)b, c);
-            case 4: return ChatSerializer.Read((Belbenix.Communication.ChatMessage)b, c);
-            case 5: return ChatSerializer.Read((Belbenix.Communication.ChatSettings)b, c);
-            case 6: return ChatSerializer.Read((Belbenix.Communication.NewMessageBroadcast)b, c);
-            case 7: return ChatSerializer.Read((Belbenix.Communication.Participant)b, c);
-            // PresenceStatus goes through the boxed helper because b may be null and an enum
+            case 0: return ChatSerializer.Read((Belbenix.Communication.ChatClientInfo)value, reader);
+            case 1: return ChatSerializer.Read((Belbenix.Communication.ChatHistory)value, reader);
+            case 2: return ChatSerializer.Read((Belbenix.Communication.ChatLoginRequest)value, reader);
+            case 3: return ChatSerializer.Read((Belbenix.Communication.ChatLoginResponse)value, reader);
+            case 4: return ChatSerializer.Read((Belbenix.Communication.ChatMessage)value, reader);
+            case 5: return ChatSerializer.Read((Belbenix.Communication.ChatSettings)value, reader);
+            case 6: return ChatSerializer.Read((Belbenix.Communication.NewMessageBroadcast)value, reader);
+            case 7: return ChatSerializer.Read((Belbenix.Communication.Participant)value, reader);
+            // PresenceStatus goes through the boxed helper because value may be null and an enum
             // cannot be cast from a null object.
-            case 8: return ChatSerializer.ReadPresenceStatus(b, c);
-            case 9: return ChatSerializer.Read((Belbenix.Communication.SendMessageRequest)b, c);
-            case 10: return ChatSerializer.Read((Belbenix.Communication.UserPresenceBroadcast)b, c);
+            case 8: return ChatSerializer.ReadPresenceStatus(value, reader);
+            case 9: return ChatSerializer.Read((Belbenix.Communication.SendMessageRequest)value, reader);
+            case 10: return ChatSerializer.Read((Belbenix.Communication.UserPresenceBroadcast)value, reader);
         }
     }
 }
