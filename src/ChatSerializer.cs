@@ -188,7 +188,8 @@ public sealed class ChatSerializer : TypeModel
                     if (message == null) ProtoReader.NoteObject(message = new Belbenix.Communication.ChatHistory(), reader);
                     {// msgs
                         List<Belbenix.Communication.ChatMessage> list = message.msgs;
-                        // ChatHistory creates its own list, so the messages are added to message.msgs.
+                        // ChatHistory creates its own list, so the messages are added to
+                        // message.msgs.
                         if (list == null) list = new List<Belbenix.Communication.ChatMessage>();
                         // Consecutive entries with the same field number are read in one pass;
                         // TryReadFieldHeader consumes the next header only when it matches,
